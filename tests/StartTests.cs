@@ -1,0 +1,32 @@
+using System.Windows.Forms;
+using Xunit;
+
+namespace SimulationExam.Tests
+{
+	public class StartTests : ExamFixture
+	{
+		[Fact]
+		public void StartShowsTheFirstQuestionWithTheClockCountingDown()
+		{
+			frmexam exam = Start(90);
+
+			Assert.Equal("Question 1 of 10", exam.lblselquesnum.Text);
+			Assert.Equal("1", exam.lblqid.Text);
+			Assert.Equal("Which layer of the OSI model routes packets between networks?", modcon.lblmcsaques.Text);
+			Assert.Equal("01:29:59", exam.lbltime.Text);
+			Assert.True(exam.tmrexamtime.Enabled);
+			Click(exam, "tmrexamtime_Tick");
+			Assert.Equal("01:29:58", exam.lbltime.Text);
+		}
+
+		[Fact]
+		public void NoMinutesGiveTimeUpAndTheStartScreenAgain()
+		{
+			Start(0);
+
+			Assert.Equal("TIME UP", Messages[0]);
+			Assert.NotNull(Open<frmsingleuser>());
+			Assert.Null(Open<frmexam>());
+		}
+	}
+}
