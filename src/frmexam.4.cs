@@ -79,7 +79,7 @@ namespace SimulationExam
 				case "DT2":
 				case "DT3":
 					modcon.lblmcsaques = newlabel(panelques, strques, 17, 19);
-					disp_dragtype2ques(blnreview);
+					disp_dragtype2ques();
 					break;
 				default:
 					modcon.lblmcsaques = newlabel(panelques, strques, 17, 19);
@@ -173,7 +173,7 @@ namespace SimulationExam
 		/// in review, and in results when the stored answer is wrong, the correct pairs under
 		/// lblcoransrev.
 		/// </summary>
-		private void disp_dragtype2ques(bool blnreview)
+		private void disp_dragtype2ques()
 		{
 			modcon.lbldragtype2qus = new Label[10];
 			modcon.lbldragtype2ans = new Label[10];

@@ -180,7 +180,7 @@ public partial class frmexam : Form
             else if (modcon.gblnrevbutclk)
             {
                 modcon.gblnrevbutclk = false;
-                Dispose(disposing: false);
+                Dispose(disposing: true);
                 My.MyProject.Forms.frmgrade.Show();
                 return;
             }
@@ -685,7 +685,7 @@ public partial class frmexam : Form
 
             if (modcon.gblnResOpen)
             {
-                Dispose(disposing: false);
+                Dispose(disposing: true);
             }
 
             if (!modcon.gblnrevbutclk & !modcon.gblnResOpen)
@@ -702,7 +702,7 @@ public partial class frmexam : Form
             frmgrade f = new frmgrade();
             f.WindowState = (FormWindowState)Conversions.ToInteger(modcon.mywindowstate);
             f.Show();
-            Dispose(disposing: false);
+            Dispose(disposing: true);
             e.Cancel = cancel;
         }
     }

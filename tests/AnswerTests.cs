@@ -19,12 +19,7 @@ namespace SimulationExam.Tests
 		public void AnswersAndBookmarksAreSavedMarkedAndShownAgain()
 		{
 			frmexam exam = Start(90);
-			modcon.rdomcsa[1].Checked = true;
-			exam.chkbookmarkques.Checked = true;
-			exam.butnext.PerformClick();
-			modcon.chkmcma[0].Checked = true;
-			modcon.chkmcma[2].Checked = true;
-			exam.butnext.PerformClick();
+			AnswerTheFirstTwo(exam);
 			modcon.rdotestsim[0].Checked = true;
 			modcon.buttestsimques[1].PerformClick();
 			modcon.chktestsim[0].Checked = true;

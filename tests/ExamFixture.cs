@@ -72,6 +72,19 @@ namespace SimulationExam.Tests
 		}
 
 		/// <summary>
+		/// Question 1 answered wrong and bookmarked, question 2 right; on to question 3.
+		/// </summary>
+		protected static void AnswerTheFirstTwo(frmexam exam)
+		{
+			modcon.rdomcsa[1].Checked = true;
+			exam.chkbookmarkques.Checked = true;
+			exam.butnext.PerformClick();
+			modcon.chkmcma[0].Checked = true;
+			modcon.chkmcma[2].Checked = true;
+			exam.butnext.PerformClick();
+		}
+
+		/// <summary>
 		/// Raises a handler the window wires to a control that has no PerformClick.
 		/// </summary>
 		protected static object Call(object target, string method, params object[] args)

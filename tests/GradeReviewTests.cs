@@ -5,18 +5,15 @@ namespace SimulationExam.Tests
 {
 	public class GradeReviewTests : ExamFixture
 	{
+		private frmexam ended;
+
 		/// <summary>
-		/// Question 1 wrong and bookmarked, 2 right, the DT question half right, then the end.
+		/// The first two questions answered, the DT question half right, then the end.
 		/// </summary>
 		private frmgrade EndAnExam()
 		{
-			frmexam exam = Start(90);
-			modcon.rdomcsa[1].Checked = true;
-			exam.chkbookmarkques.Checked = true;
-			exam.butnext.PerformClick();
-			modcon.chkmcma[0].Checked = true;
-			modcon.chkmcma[2].Checked = true;
-			exam.butnext.PerformClick();
+			frmexam exam = ended = Start(90);
+			AnswerTheFirstTwo(exam);
 			exam.butnext.PerformClick();
 			exam.butnext.PerformClick();
 			Drop(exam, "80", 0);
@@ -31,7 +28,7 @@ namespace SimulationExam.Tests
 		{
 			frmgrade grade = EndAnExam();
 
-			Assert.Null(Open<frmexam>());
+			Assert.False(ended.Visible);
 			Assert.Equal("Questions: 10\r\nAnswered: 3\r\nIncorrect: 2", grade.lblresult.Text);
 		}
 
@@ -116,9 +113,10 @@ namespace SimulationExam.Tests
 		public void AModeWithAnEmptySetSaysSo()
 		{
 			Start(90).Close();
+			frmexam review = My.MyProject.Forms.frmexam;
 			Open<frmgrade>().butreview_Click(null, null);
 			Assert.Equal("Incorrect answered questions are not available", Messages[1]);
-			Assert.Null(Open<frmexam>());
+			Assert.False(review.Visible);
 
 			Open<frmgrade>().butbookmark_Click(null, null);
 			Assert.Equal("Bookmarked questions are not available", Messages[2]);

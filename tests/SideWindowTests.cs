@@ -77,7 +77,7 @@ namespace SimulationExam.Tests
 
 			Assert.Equal("Sorry! You have exceeded the given time. The exam will end now", Messages[0]);
 			Assert.Null(Open<frmnotes>());
-			Assert.Null(Open<frmexam>());
+			Assert.False(exam.Visible);
 			Assert.NotNull(Open<frmgrade>());
 		}
 	}

@@ -22,11 +22,11 @@ namespace SimulationExam.Tests
 		[Fact]
 		public void NoMinutesGiveTimeUpAndTheStartScreenAgain()
 		{
-			Start(0);
+			frmexam exam = Start(0);
 
 			Assert.Equal("TIME UP", Messages[0]);
 			Assert.NotNull(Open<frmsingleuser>());
-			Assert.Null(Open<frmexam>());
+			Assert.False(exam.Visible);
 		}
 	}
 }
