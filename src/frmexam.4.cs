@@ -226,7 +226,7 @@ namespace SimulationExam
 		}
 
 		/// <summary>
-		/// Every answer label's text as its tooltip, for texts wider than the label.
+		/// Each answer label's text as its tooltip.
 		/// </summary>
 		private void settooltipfordragtypeanswers()
 		{
