@@ -6,7 +6,9 @@ namespace SimulationExam
 {
 	/// <summary>
 	/// What the exam's side windows share: the running exam clock in lbltime, which frmexam's
-	/// tick sets, and a button that closes the window (butclose_Click).
+	/// tick sets, and a button that closes the window (butclose_Click). Simulator and Simlet stand
+	/// in for the device simulator that SIM and SML questions are worked on, which is not part of
+	/// this program; Exhibit and Flash Card have no content to show. Flash Card's clock stays blank.
 	/// </summary>
 	public class frmsidewindow : Form
 	{
