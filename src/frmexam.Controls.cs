@@ -1,5 +1,4 @@
 using System;
-using System.Data.OleDb;
 using System.Drawing;
 using System.Windows.Forms;
 using Microsoft.VisualBasic.CompilerServices;
@@ -228,14 +227,12 @@ namespace SimulationExam
 			picfullscreen.Tag = My.MyProject.Application.Info.DirectoryPath + strimage;
 			picfullscreen.Load(My.MyProject.Application.Info.DirectoryPath + strimage);
 
-			OleDbCommand objCommand = new OleDbCommand("select * from QuestIds order by Index", modcon.con);
-			OleDbDataReader objRecset = objCommand.ExecuteReader();
-			if (objRecset.Read()) {
-				procto_dispquesandansoption(Conversions.ToShort(objRecset[1]));
+			object objqid = modcon.sqlvalue("select QId from QuestIds order by Index");
+			if (objqid != null) {
+				procto_dispquesandansoption(Conversions.ToShort(objqid));
 				disp_bookmarkedques();
 				fetch_usernotes();
 			}
-			objRecset.Close();
 			load_time();
 			tmrexamtime.Enabled = !modcon.gblnResOpen & !modcon.gblnrevbutclk;
 		}
