@@ -50,9 +50,8 @@ namespace SimulationExam
 						intplaceholder = (short) (intplaceholder + 1);
 					}
 				}
-				// The reader is closed only when rows came back.
-				objRecset.Close();
 			}
+			objRecset.Close();
 		}
 		
 		private void insert_bookmarktable()
@@ -67,8 +66,8 @@ namespace SimulationExam
 				// bookmark row for the same question.
 				if (Operators.ConditionalCompareObjectEqual(objRecset[0], 0, false)) {
 					new OleDb.OleDbCommand("INSERT INTO " + "BookMark_lmode" + " (QId) VALUES (" + Conversion.Str(modcon.gintqid) + ")", modcon.con).ExecuteNonQuery();
-					objRecset.Close();
 				}
+				objRecset.Close();
 			} else if (chkbookmarkques.CheckState == CheckState.Unchecked) {
 				new OleDb.OleDbCommand("Delete from " + "BookMark_lmode" + " where QId = " + Conversion.Str(modcon.gintqid), modcon.con).ExecuteNonQuery();
 				chkbookmarkques.CheckState = CheckState.Unchecked;
@@ -134,9 +133,8 @@ namespace SimulationExam
 				objRecset.Read();
 				modcon.lblplaceholder[intctlindex].Text = Conversions.ToString(objRecset[0]);
 				modcon.lblplaceholder[intctlindex].BackColor = Color.PaleGreen;
+				objRecset.Close();
 			}
-			// Only the last reader opened in the loop is closed here.
-			objRecset.Close();
 		}
 		
 		/// <summary>
@@ -553,6 +551,7 @@ namespace SimulationExam
 						proctoclose_openedform();
 					} else {
 						mintExamMins = 59;
+						mintExamSec = 59;
 					}
 				} else {
 					mintExamSec = 59;
@@ -669,7 +668,9 @@ namespace SimulationExam
 			OleDb.OleDbDataReader objRecset = objCommand.ExecuteReader();
 			
 			objRecset.Read();
-			procto_dispquesandansoption(Conversions.ToShort(objRecset[0]));
+			short intqid = Conversions.ToShort(objRecset[0]);
+			objRecset.Close();
+			procto_dispquesandansoption(intqid);
 			lblqid.Text = Conversions.ToString(modcon.gintqid);
 			disp_bookmarkedques();
 			fetch_usernotes();

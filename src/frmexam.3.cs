@@ -28,8 +28,8 @@ namespace SimulationExam
 			{
 				reader.Read();
 				// Column index 1 is read by position, so this depends on the table's column order;
-				// Conversions.ToString turns a DBNull into an empty string rather than null.
-				result = Conversions.ToString(reader[1]);
+				// Convert.ToString turns a DBNull into an empty string rather than null.
+				result = Convert.ToString(reader[1]);
 			}
 			// The reader is closed before returning because a second command cannot run on the
 			// shared connection while a reader is still open on it; an exception thrown before
@@ -57,8 +57,8 @@ namespace SimulationExam
 			}
 			text = strQuestType;
 			// Dispatch on question type: S and M go to their own helpers, TL goes to the testlet
-			// helper, and DT2/DT3 go to the drag helper. Any other type (SIM, SML, SIM1, DT1, DT)
-			// gets only the label change above.
+			// helper, DT2/DT3 go to the drag helper and DT to the drag-and-drop helper. Any other
+			// type (SIM, SML, SIM1, DT1) gets only the label change above.
 			if (Operators.CompareString(text, "S", false) != 0)
 			{
 				if (Operators.CompareString(text, "M", false) != 0)
@@ -68,6 +68,10 @@ namespace SimulationExam
 						if (Operators.CompareString(text, "DT2", false) == 0 || Operators.CompareString(text, "DT3", false) == 0)
 						{
 							setfontfor_dragtype2ques();
+						}
+						else if (Operators.CompareString(text, "DT", false) == 0)
+						{
+							setfontfor_draganddropques();
 						}
 						return;
 					}
@@ -109,6 +113,10 @@ namespace SimulationExam
 						{
 							setfontfor_dragtype2ques();
 						}
+						else if (Operators.CompareString(text, "DT", false) == 0)
+						{
+							setfontfor_draganddropques();
+						}
 						return;
 					}
 					setfontfortestlettypeques();
@@ -145,6 +153,10 @@ namespace SimulationExam
 						if (Operators.CompareString(text, "DT2", false) == 0 || Operators.CompareString(text, "DT3", false) == 0)
 						{
 							setfontfor_dragtype2ques();
+						}
+						else if (Operators.CompareString(text, "DT", false) == 0)
+						{
+							setfontfor_draganddropques();
 						}
 						return;
 					}

@@ -43,7 +43,7 @@ namespace SimulationExam
 			bool blnreview = modcon.gblnrevbutclk | modcon.gblnResOpen;
 			if (blnreview) {
 				string strexpln = checkforhtmlexpln(intqid);
-				modcon.lblexplnrev = newlabel(panelques, strexpln == null ? "" : "Explanation: " + File.ReadAllText(Path.Combine(My.MyProject.Application.Info.DirectoryPath, strexpln)), 17, 0);
+				modcon.lblexplnrev = newlabel(panelques, string.IsNullOrEmpty(strexpln) ? "" : "Explanation: " + File.ReadAllText(Path.Combine(My.MyProject.Application.Info.DirectoryPath, strexpln)), 17, 0);
 			}
 
 			switch (strQuestType) {

@@ -222,6 +222,10 @@ public partial class frmexam : Form
                     {
                         setfontfor_dragtype2ques();
                     }
+                    else if (Operators.CompareString(text, "DT", TextCompare: false) == 0)
+                    {
+                        setfontfor_draganddropques();
+                    }
                 }
                 else
                 {

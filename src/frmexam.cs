@@ -17,6 +17,7 @@ namespace SimulationExam
 			OleDbDataReader imgdr = oledbcomm.ExecuteReader();
 			imgdr.Read();
 			string strQuestionYY = Convert.ToString(imgdr[0]);
+			imgdr.Close();
 			string strQuestionX = strQuestionYY;
 			short intCountdrg = 0;
 			int intPlaceholderCount = 0;
@@ -172,14 +173,14 @@ namespace SimulationExam
 						CompareMethod.Binary);
 					strQuestionYY = Strings.Replace(strQuestionYY, "\r", "", 1, -1, CompareMethod.Binary);
 					modcon.lbldragtypeques[ctrlindex].Text = Conversions.ToString(modcon.lbldragtypeques[ctrlindex].Text
-						+ Interaction.IIf(ctrlindex == 0, strQuestionYY, Strings.Mid(strQuestionYY, 2)));
+						+ Interaction.IIf(Strings.Left(strQuestionYY, 1) != "\n", strQuestionYY, Strings.Mid(strQuestionYY, 2)));
 					return;
 				}
 				string strlineAPres = Strings.Mid(strQuestionYY, 1, Conversions.ToInteger(Interaction.IIf(Intpos2 == 0,
 					Strings.Len(strQuestionYY), Intpos2 - 1)));
 				if (Strings.Trim(strlineAPres) != "") {
 					modcon.lbldragtypeques[ctrlindex].Text = Conversions.ToString(modcon.lbldragtypeques[ctrlindex].Text
-						+ Interaction.IIf(ctrlindex == 0, strlineAPres, Strings.Mid(strlineAPres, 2)));
+						+ Interaction.IIf(Strings.Left(strQuestionYY, 1) != "\n", strlineAPres, Strings.Mid(strlineAPres, 2)));
 				}
 				
 				//Place holder for placing the answers
@@ -247,8 +248,8 @@ namespace SimulationExam
 			if (mcqdr1.HasRows) {
 				mcqdr1.Read();
 				if (Operators.ConditionalCompareObjectEqual(Interaction.IIf(Information.IsDBNull(mcqdr1["AnsRnd"]), 0, mcqdr1["AnsRnd"]), 0, false)) {
-					// This draws Maxansno values, one for each AnsSrNo from 1 to Maxansno.
-					short anscount = (short) (Maxansno - 1);
+					// This draws one value for each AnsSrNo from Minansno to Maxansno.
+					short anscount = (short) (Maxansno - Minansno);
 					intCntran = 0;
 					while (intCntran <= anscount) {
 						short intRnd;
@@ -271,9 +272,9 @@ namespace SimulationExam
 						//--assign the random no to ansrnd in dragdroptype table
 						
 						try {
-                            // Row intCntran + 1 gets the intCntran-th drawn number as its display
-                            // position.
-                            OleDbCommand cmdans = new OleDbCommand("Update dragdroptype set AnsRnd =" + intRandomNum[intCntran] + " where QID=" + modcon.gintqid + " and AnsSrNo=" + (intCntran + 1) + "and AnsCtlVisible=yes",
+                            // Row intCntran + Minansno gets the intCntran-th drawn number as its
+                            // display position.
+                            OleDbCommand cmdans = new OleDbCommand("Update dragdroptype set AnsRnd =" + intRandomNum[intCntran] + " where QID=" + modcon.gintqid + " and AnsSrNo=" + (intCntran + Minansno) + "and AnsCtlVisible=yes",
                                 modcon.con);
 							cmdans.ExecuteNonQuery();
 						} catch (Exception) {

@@ -35,6 +35,7 @@ namespace SimulationExam.Tests
 		[Fact]
 		public void ReviewingTheIncorrectShowsJustThemWithTheRightAnswersAndTheExplanation()
 		{
+			Value("insert into tblhtmlfilepath (Qid) values (5)");
 			EndAnExam().butincorrect_Click(null, null);
 			frmexam exam = Open<frmexam>();
 
@@ -46,6 +47,7 @@ namespace SimulationExam.Tests
 			exam.butnext.PerformClick();
 			Assert.Equal("5", exam.lblqid.Text);
 			Assert.Equal("Question 2 of 2", exam.lblselquesnum.Text);
+			Assert.Equal("", modcon.lblexplnrev.Text);
 			Assert.Equal(new[] { "80", "53" }, new[] { modcon.lblplaceholder[0].Text, modcon.lblplaceholder[1].Text });
 			exam.butnext.PerformClick();
 			Assert.Equal("5", exam.lblqid.Text);

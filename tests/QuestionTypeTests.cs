@@ -76,5 +76,19 @@ namespace SimulationExam.Tests
 			Assert.Equal("SIM1", Field<string>(exam, "strQuestType"));
 			Assert.Equal(2, exam.panelques.Controls.Count);
 		}
+
+		[Fact]
+		public void ADragQuestionKeepsTheTextAfterASlotAndShufflesOnlyItsVisibleTiles()
+		{
+			Value("update Questions set QName = replace(QName, '***************', '***************.') where QID = 5");
+			Value("update dragdroptype set AnsCtlVisible = 0 where QID = 5 and AnsSrNo = 1");
+			frmexam exam = Start(90);
+			for (int intcnt = 1; intcnt <= 4; intcnt++) {
+				exam.butnext.PerformClick();
+			}
+
+			Assert.Equal("HTTP listens on port " + new string(' ', 25) + ".", modcon.lbldragtypeques[1].Text);
+			Assert.Equal(new[] { "25", "53" }, Texts(modcon.lblseldragtypeans).OrderBy(text => text));
+		}
 	}
 }

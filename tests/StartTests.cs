@@ -17,6 +17,12 @@ namespace SimulationExam.Tests
 			Assert.True(exam.tmrexamtime.Enabled);
 			Click(exam, "tmrexamtime_Tick");
 			Assert.Equal("01:29:58", exam.lbltime.Text);
+			// A whole hour left: both the seconds and the minutes borrow.
+			SetField(exam, "mintExamHrs", (short) 1);
+			SetField(exam, "mintExamMins", (short) 0);
+			SetField(exam, "mintExamSec", (short) 0);
+			Click(exam, "tmrexamtime_Tick");
+			Assert.Equal("00:59:59", exam.lbltime.Text);
 		}
 
 		[Fact]

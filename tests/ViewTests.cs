@@ -23,6 +23,15 @@ namespace SimulationExam.Tests
 			Assert.Equal(10, modcon.chkmcma[0].Font.Size);
 			exam.mnusetdeffont.PerformClick();
 			Assert.Equal(12, modcon.lblmcsaans[0].Font.Size);
+
+			// The drag-and-drop question's lines and slots, from the list and from a button.
+			exam.butnext.PerformClick();
+			exam.butnext.PerformClick();
+			exam.butnext.PerformClick();
+			exam.lstsize.SelectedItem = "14";
+			Assert.Equal(14, modcon.lbldragtypeques[1].Font.Size);
+			exam.butfont10.PerformClick();
+			Assert.Equal(10, modcon.lblplaceholder[0].Font.Size);
 		}
 
 		[Fact]
