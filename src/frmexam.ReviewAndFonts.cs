@@ -1,0 +1,713 @@
+using Microsoft.VisualBasic;
+using Microsoft.VisualBasic.CompilerServices;
+using System;
+using System.Data.OleDb;
+using System.Drawing;
+using System.Windows.Forms;
+using SimulationExam.My;
+
+namespace SimulationExam;
+
+public partial class frmexam : Form
+{
+    public void review_bookmarkquesonly()
+    {
+        inttotrevqus = 0;
+        mintrevquessno = 0;
+        OleDbCommand OleDbCommand = new OleDbCommand("select count(*) from QuestIds where Bookmarked=Yes", modcon.con);
+        OleDbDataReader oleDbDataReader = OleDbCommand.ExecuteReader();
+        if (oleDbDataReader.HasRows)
+        {
+            oleDbDataReader.Read();
+            inttotrevqus = Conversions.ToInteger(oleDbDataReader[0]);
+        }
+
+        oleDbDataReader.Close();
+        OleDbCommand oleDbCommand = new OleDbCommand("select Index,Qid from QuestIds where Bookmarked=Yes order by Index ", modcon.con);
+        oleDbDataReader = oleDbCommand.ExecuteReader();
+        short value2;
+        if (oleDbDataReader.HasRows)
+        {
+            oleDbDataReader.Read();
+            mintCurQuesInd = Conversions.ToShort(oleDbDataReader[0]);
+            mintrevquessno = 1;
+            value2 = Conversions.ToShort(oleDbDataReader[1]);
+            chkbookmarkques.CheckState = CheckState.Checked;
+            oleDbDataReader.Close();
+        }
+        else
+        {
+            Interaction.MsgBox("Bookmarked questions are not available");
+            modcon.gblnrevbookmarkques = false;
+            OleDbCommand = new OleDbCommand("select * from QuestIds order by Index ", modcon.con);
+            oleDbDataReader = OleDbCommand.ExecuteReader();
+            if (oleDbDataReader.HasRows)
+            {
+                oleDbDataReader.Read();
+                mintCurQuesInd = Conversions.ToShort(oleDbDataReader[0]);
+                value2 = Conversions.ToShort(oleDbDataReader[1]);
+                oleDbDataReader.Close();
+            }
+            else
+            {
+                value2 = 0;
+            }
+        }
+
+        remove_controls(strQuestType);
+        procto_dispquesandansoption(value2);
+    }
+
+    public void review_unansquesonly()
+    {
+        inttotrevqus = 0;
+        mintrevquessno = 0;
+        OleDbCommand OleDbCommand = new OleDbCommand("select count(*) from QuestIds where Attempted=No", modcon.con);
+        OleDbDataReader oleDbDataReader = OleDbCommand.ExecuteReader();
+        if (oleDbDataReader.HasRows)
+        {
+            oleDbDataReader.Read();
+            inttotrevqus = Conversions.ToInteger(oleDbDataReader[0]);
+        }
+
+        oleDbDataReader.Close();
+        OleDbCommand oleDbCommand = new OleDbCommand("select Index,Qid from QuestIds where Attempted = No order by Index ", modcon.con);
+        oleDbDataReader = oleDbCommand.ExecuteReader();
+        short value2;
+        if (oleDbDataReader.HasRows)
+        {
+            oleDbDataReader.Read();
+            mintCurQuesInd = Conversions.ToShort(oleDbDataReader[0]);
+            mintrevquessno = 1;
+            value2 = Conversions.ToShort(oleDbDataReader[1]);
+            oleDbDataReader.Close();
+        }
+        else
+        {
+            OleDbCommand = new OleDbCommand("select * from QuestIds order by Index ", modcon.con);
+            oleDbDataReader = OleDbCommand.ExecuteReader();
+            if (oleDbDataReader.HasRows)
+            {
+                oleDbDataReader.Read();
+                mintCurQuesInd = Conversions.ToShort(oleDbDataReader[0]);
+                value2 = Conversions.ToShort(oleDbDataReader[1]);
+                oleDbDataReader.Close();
+            }
+            else
+            {
+                value2 = 0;
+            }
+
+            Interaction.MsgBox("Unanswered questions are not available");
+            modcon.gblnrevunans = false;
+        }
+
+        remove_controls(strQuestType);
+        procto_dispquesandansoption(value2);
+    }
+
+    private void cleartestsimansoption_controls()
+    {
+        int num;
+        string text = strQuestType;
+        if (Operators.CompareString(text, "TL", TextCompare: false) == 0)
+        {
+            panelansoption.Controls.Remove(modcon.lbltestsimsubques);
+            if (Operators.CompareString(subqtype, "S", TextCompare: false) == 0)
+            {
+                int num2 = Information.UBound(modcon.rdotestsim, 1);
+                for (num = 0; num <= num2; num = checked(num + 1))
+                {
+                    panelansoption.Controls.Remove(modcon.rdotestsim[num]);
+                }
+            }
+            else if (Operators.CompareString(subqtype, "M", TextCompare: false) == 0)
+            {
+                int num2 = Information.UBound(modcon.chktestsim, 1);
+                for (num = 0; num <= num2; num = checked(num + 1))
+                {
+                    panelansoption.Controls.Remove(modcon.chktestsim[num]);
+                }
+            }
+        }
+    }
+
+    public void review_incorrectquesonly()
+    {
+        inttotrevqus = 0;
+        mintrevquessno = 0;
+        OleDbCommand OleDbCommand = new OleDbCommand("select count(*) from QuestIds where Incorrect=Yes", modcon.con);
+        OleDbDataReader oleDbDataReader = OleDbCommand.ExecuteReader();
+        if (oleDbDataReader.HasRows)
+        {
+            oleDbDataReader.Read();
+            inttotrevqus = Conversions.ToInteger(oleDbDataReader[0]);
+        }
+
+        oleDbDataReader.Close();
+        OleDbCommand oleDbCommand = new OleDbCommand("select Index,Qid from QuestIds where Incorrect = Yes order by Index ", modcon.con);
+        oleDbDataReader = oleDbCommand.ExecuteReader();
+        short value2;
+        if (oleDbDataReader.HasRows)
+        {
+            oleDbDataReader.Read();
+            mintCurQuesInd = Conversions.ToShort(oleDbDataReader[0]);
+            mintrevquessno = 1;
+            value2 = Conversions.ToShort(oleDbDataReader[1]);
+            oleDbDataReader.Close();
+        }
+        else
+        {
+            Interaction.MsgBox("Incorrect answered questions are not available");
+            OleDbCommand = new OleDbCommand("select * from QuestIds order by Index ", modcon.con);
+            oleDbDataReader = OleDbCommand.ExecuteReader();
+            if (oleDbDataReader.HasRows)
+            {
+                oleDbDataReader.Read();
+                mintCurQuesInd = Conversions.ToShort(oleDbDataReader[0]);
+                value2 = Conversions.ToShort(oleDbDataReader[1]);
+                oleDbDataReader.Close();
+            }
+            else
+            {
+                value2 = 0;
+            }
+
+            if (modcon.gblnrevincorrectques)
+            {
+                modcon.gblnrevincorrectques = false;
+            }
+            else if (modcon.gblnrevbutclk)
+            {
+                modcon.gblnrevbutclk = false;
+                Dispose(disposing: true);
+                My.MyProject.Forms.frmgrade.Show();
+                return;
+            }
+        }
+
+        remove_controls(strQuestType);
+        procto_dispquesandansoption(value2);
+        disp_screencoloranddisplaymode();
+    }
+
+    private void mnuincfont_Click(object sender, EventArgs e)
+    {
+        lstsize.Visible = true;
+        lstsize.BringToFront();
+    }
+
+    private void lstsize_SelectedIndexChanged(object sender, EventArgs e)
+    {
+        if (!Operators.ConditionalCompareObjectEqual(lstsize.SelectedItem, "Select the Font size", TextCompare: false))
+        {
+            strsize = Conversions.ToInteger(lstsize.SelectedItem);
+            prevstrsize = strsize;
+            modcon.gintfontsize = strsize;
+            if (Operators.CompareString(strQuestType, "S", TextCompare: false) == 0 | Operators.CompareString(strQuestType, "M", TextCompare: false) == 0 | Operators.CompareString(strQuestType, "SIM", TextCompare: false) == 0 | Operators.CompareString(strQuestType, "SML", TextCompare: false) == 0 | Operators.CompareString(strQuestType, "DT2", TextCompare: false) == 0 | Operators.CompareString(strQuestType, "DT3", TextCompare: false) == 0 | Operators.CompareString(strQuestType, "SIM1", TextCompare: false) == 0 | Operators.CompareString(strQuestType, "DT1", TextCompare: false) == 0)
+            {
+                modcon.lblmcsaques.Font = new Font("Microsoft Sans Serif", (float)strsize, FontStyle.Regular);
+            }
+
+            string text = strQuestType;
+            if (Operators.CompareString(text, "S", TextCompare: false) != 0)
+            {
+                if (Operators.CompareString(text, "M", TextCompare: false) != 0)
+                {
+                    if (Operators.CompareString(text, "TL", TextCompare: false) == 0)
+                    {
+                        setfontfortestlettypeques();
+                    }
+                    else if (Operators.CompareString(text, "DT2", TextCompare: false) == 0 || Operators.CompareString(text, "DT3", TextCompare: false) == 0)
+                    {
+                        setfontfor_dragtype2ques();
+                    }
+                    else if (Operators.CompareString(text, "DT", TextCompare: false) == 0)
+                    {
+                        setfontfor_draganddropques();
+                    }
+                }
+                else
+                {
+                    setfontsizeformultipletypeques();
+                }
+            }
+            else
+            {
+                setfontsizeforsingtypeques();
+            }
+
+            lstsize.Visible = false;
+        }
+    }
+
+    private void setfontsizeforsingtypeques()
+    {
+        int num = Information.UBound(modcon.rdomcsa, 1);
+        for (int i = 0; i <= num; i = checked(i + 1))
+        {
+            modcon.rdomcsa[i].Font = new Font("Microsoft Sans Serif", (float)strsize, FontStyle.Regular);
+            modcon.lblmcsaans[i].Font = new Font("Microsoft Sans Serif", (float)strsize, FontStyle.Regular);
+            if (i == 0)
+            {
+                if (pictestletques.Visible)
+                {
+                    modcon.lblmcsaans[i].Top = checked(pictestletques.Top + pictestletques.Height + 10);
+                    modcon.rdomcsa[i].Top = checked(modcon.lblmcsaans[i].Top + 5);
+                    modcon.lblmcsaans[i].Left = checked(modcon.rdomcsa[i].Left + 20);
+                }
+                else
+                {
+                    modcon.lblmcsaans[i].Top = checked(modcon.lblmcsaques.Top + modcon.lblmcsaques.Height + 10);
+                    modcon.rdomcsa[i].Top = checked(modcon.lblmcsaans[i].Top + 5);
+                    modcon.lblmcsaans[i].Left = checked(modcon.rdomcsa[i].Left + 20);
+                }
+            }
+            else
+            {
+                modcon.lblmcsaans[i].Top = checked(modcon.lblmcsaans[checked(i - 1)].Top + modcon.lblmcsaans[checked(i - 1)].Height + 5);
+                modcon.rdomcsa[i].Top = checked(modcon.lblmcsaans[i].Top + 5);
+                modcon.lblmcsaans[i].Left = checked(modcon.rdomcsa[i].Left + 20);
+            }
+        }
+
+        if (modcon.gblnrevbutclk)
+        {
+            modcon.lblexplnrev.Top = checked(modcon.lblmcsaans[num].Top + modcon.lblmcsaans[num].Height + 20);
+        }
+
+        if (modcon.gblnrevbutclk)
+        {
+            modcon.lblexplnrev.MaximumSize = new Size(checked(panelques.Width - 50), 0);
+            modcon.lblexplnrev.Font = new Font("Microsoft Sans Serif", (float)strsize, FontStyle.Regular);
+        }
+    }
+
+    private void setfontsizeformultipletypeques()
+    {
+        int num = Information.UBound(modcon.chkmcma, 1);
+        for (int i = 0; i <= num; i = checked(i + 1))
+        {
+            modcon.chkmcma[i].Font = new Font("Microsoft Sans Serif", (float)strsize, FontStyle.Regular);
+            modcon.lblmcsaans[i].Font = new Font("Microsoft Sans Serif", (float)strsize, FontStyle.Regular);
+            if (i == 0)
+            {
+                if (pictestletques.Visible)
+                {
+                    modcon.lblmcsaans[i].Top = checked(pictestletques.Top + pictestletques.Height + 10);
+                    modcon.chkmcma[i].Top = checked(modcon.lblmcsaans[i].Top + 5);
+                    modcon.lblmcsaans[i].Left = checked(modcon.chkmcma[i].Left + 20);
+                }
+                else
+                {
+                    modcon.lblmcsaans[i].Top = checked(modcon.lblmcsaques.Top + modcon.lblmcsaques.Height + 10);
+                    modcon.chkmcma[i].Top = checked(modcon.lblmcsaans[i].Top + 5);
+                    modcon.lblmcsaans[i].Left = checked(modcon.chkmcma[i].Left + 20);
+                }
+            }
+            else
+            {
+                modcon.lblmcsaans[i].Top = checked(modcon.lblmcsaans[checked(i - 1)].Top + modcon.lblmcsaans[checked(i - 1)].Height + 5);
+                modcon.chkmcma[i].Top = checked(modcon.lblmcsaans[i].Top + 5);
+                modcon.lblmcsaans[i].Left = checked(modcon.chkmcma[i].Left + 20);
+            }
+        }
+
+        if (modcon.gblnrevbutclk)
+        {
+            modcon.lblexplnrev.Top = checked(modcon.lblmcsaans[num].Top + modcon.lblmcsaans[num].Height + 20);
+        }
+
+        if (modcon.gblnrevbutclk)
+        {
+            modcon.lblexplnrev.MaximumSize = new Size(checked(panelques.Width - 50), 0);
+            modcon.lblexplnrev.Font = new Font("Microsoft Sans Serif", (float)strsize, FontStyle.Regular);
+        }
+    }
+
+    private void setfontfortestlettypeques()
+    {
+        modcon.lbltestletques.Font = new Font("Microsoft Sans Serif", (float)strsize, FontStyle.Regular);
+        modcon.lbltestletquesdes.Font = new Font("Microsoft Sans Serif", (float)strsize, FontStyle.Regular);
+        modcon.lbltestsimsubques.Font = new Font("Microsoft Sans Serif", (float)strsize, FontStyle.Regular);
+        modcon.lbltestletques.Top = checked(modcon.lbltestletquesdes.Top + modcon.lbltestletquesdes.Height);
+        pictestletques.Top = checked(modcon.lbltestletques.Top + modcon.lbltestletques.Height);
+        int num = checked(Information.UBound(modcon.buttestsimques, 1) - 1);
+        for (int i = 0; i <= num; i = checked(i + 1))
+        {
+            modcon.buttestsimques[i].Font = new Font("Microsoft Sans Serif", (float)strsize, FontStyle.Regular);
+        }
+
+        if (Operators.CompareString(subqtype, "S", TextCompare: false) == 0)
+        {
+            int num2 = Information.UBound(modcon.rdotestsim, 1);
+            for (int i = 0; i <= num2; i = checked(i + 1))
+            {
+                modcon.rdotestsim[i].Font = new Font("Microsoft Sans Serif", (float)strsize, FontStyle.Regular);
+            }
+        }
+        else if (Operators.CompareString(subqtype, "M", TextCompare: false) == 0)
+        {
+            int num2 = Information.UBound(modcon.chktestsim, 1);
+            for (int i = 0; i <= num2; i = checked(i + 1))
+            {
+                modcon.chktestsim[i].Font = new Font("Microsoft Sans Serif", (float)strsize, FontStyle.Regular);
+            }
+        }
+    }
+
+    private void mnusetdeffont_Click(object sender, EventArgs e)
+    {
+        lstsize.Visible = false;
+        strsize = 12;
+        prevstrsize = strsize;
+        modcon.gintfontsize = strsize;
+        if (Operators.CompareString(strQuestType, "S", TextCompare: false) == 0 | Operators.CompareString(strQuestType, "M", TextCompare: false) == 0 | Operators.CompareString(strQuestType, "SIM", TextCompare: false) == 0 | Operators.CompareString(strQuestType, "SML", TextCompare: false) == 0 | Operators.CompareString(strQuestType, "DT2", TextCompare: false) == 0 | Operators.CompareString(strQuestType, "DT3", TextCompare: false) == 0 | Operators.CompareString(strQuestType, "SIM1", TextCompare: false) == 0 | Operators.CompareString(strQuestType, "DT1", TextCompare: false) == 0)
+        {
+            modcon.lblmcsaques.Font = new Font("Microsoft Sans Serif", (float)strsize, FontStyle.Regular);
+        }
+
+        string text = strQuestType;
+        if (Operators.CompareString(text, "S", TextCompare: false) != 0)
+        {
+            if (Operators.CompareString(text, "M", TextCompare: false) != 0)
+            {
+                if (Operators.CompareString(text, "TL", TextCompare: false) == 0)
+                {
+                    setfontfortestlettypeques();
+                }
+                else if (Operators.CompareString(text, "DT2", TextCompare: false) == 0 || Operators.CompareString(text, "DT3", TextCompare: false) == 0)
+                {
+                    setfontfor_dragtype2ques();
+                }
+                else if (Operators.CompareString(text, "DT", TextCompare: false) == 0)
+                {
+                    setfontfor_draganddropques();
+                }
+            }
+            else
+            {
+                setfontsizeformultipletypeques();
+            }
+        }
+        else
+        {
+            setfontsizeforsingtypeques();
+        }
+    }
+
+    private void setfontfor_dragtype2ques()
+    {
+        int num = 0;
+        int num2 = 0;
+        int num3 = default;
+        int num4 = 0;
+        tmpmaxquslen = 0;
+        tmpmaxanslen = 0;
+        mxansht = 0;
+        mxanswt = 0;
+        mxquswt = 0;
+        mxqusht = 0;
+        int num5 = 0;
+        do
+        {
+            if (modcon.lbldragtype2qus[num5].Visible)
+            {
+                modcon.lbldragtype2qus[num5].Font = new Font("Microsoft Sans Serif", (float)strsize, FontStyle.Regular);
+                modcon.lbldragtype2qus[num5].AutoSize = true;
+                num2 = checked(num2 + 1);
+            }
+
+            num5 = checked(num5 + 1);
+        }
+        while (num5 <= 9);
+        num5 = 0;
+        do
+        {
+            if (modcon.lbldragtype2ans[num5].Visible)
+            {
+                modcon.lbldragtype2ans[num5].Font = new Font("Microsoft Sans Serif", (float)strsize, FontStyle.Regular);
+                modcon.lbldragtype2ans[num5].AutoSize = true;
+                num4 = checked(num4 + 1);
+            }
+
+            num5 = checked(num5 + 1);
+        }
+        while (num5 <= 9);
+        assignwidthandheight_todragtype2ctls();
+        if (modcon.gblnrevbutclk)
+        {
+            modcon.lblcoransrev.Font = new Font("Microsoft Sans Serif", (float)strsize, FontStyle.Regular);
+            if (num4 > num2)
+            {
+                modcon.lblcoransrev.Top = checked(modcon.lbldragtype2ans[checked(num4 - 1)].Top + modcon.lbldragtype2ans[checked(num4 - 1)].Height + 10);
+            }
+            else
+            {
+                modcon.lblcoransrev.Top = checked(modcon.lbldragtype2qus[checked(num2 - 1)].Top + modcon.lbldragtype2qus[checked(num2 - 1)].Height + 10);
+            }
+
+            num5 = 0;
+            do
+            {
+                if (modcon.lbldragtype2qusrev[num5].Visible)
+                {
+                    modcon.lbldragtype2qusrev[num5].Font = new Font("Microsoft Sans Serif", (float)strsize, FontStyle.Regular);
+                    modcon.lbldragtype2qusrev[num5].Size = new Size(mxquswt, mxqusht);
+                    if (num5 == 0)
+                    {
+                        modcon.lbldragtype2qusrev[num5].Left = modcon.lblcoransrev.Left;
+                        modcon.lbldragtype2qusrev[num5].Top = checked(modcon.lblcoransrev.Top + modcon.lblcoransrev.Height + 10);
+                    }
+                    else
+                    {
+                        modcon.lbldragtype2qusrev[num5].Left = modcon.lbldragtype2qusrev[checked(num5 - 1)].Left;
+                        modcon.lbldragtype2qusrev[num5].Top = checked(modcon.lbldragtype2qusrev[checked(num5 - 1)].Top + modcon.lbldragtype2qusrev[checked(num5 - 1)].Height + 10);
+                    }
+
+                    num = checked(num + 1);
+                }
+
+                num5 = checked(num5 + 1);
+            }
+            while (num5 <= 9);
+            num5 = 0;
+            do
+            {
+                if (modcon.lbldragtype2ansrev[num5].Visible)
+                {
+                    modcon.lbldragtype2ansrev[num5].Font = new Font("Microsoft Sans Serif", (float)strsize, FontStyle.Regular);
+                    modcon.lbldragtype2ansrev[num5].Size = new Size(mxquswt, mxqusht);
+                    if (num5 == 0)
+                    {
+                        modcon.lbldragtype2ansrev[num5].Left = checked(modcon.lbldragtype2qusrev[0].Left + modcon.lbldragtype2qusrev[0].Width + 100);
+                        modcon.lbldragtype2ansrev[num5].Top = modcon.lbldragtype2qusrev[0].Top;
+                    }
+                    else
+                    {
+                        modcon.lbldragtype2ansrev[num5].Left = modcon.lbldragtype2ansrev[checked(num5 - 1)].Left;
+                        modcon.lbldragtype2ansrev[num5].Top = checked(modcon.lbldragtype2ansrev[checked(num5 - 1)].Top + modcon.lbldragtype2ansrev[checked(num5 - 1)].Height + 10);
+                    }
+
+                    num3 = checked(num3 + 1);
+                }
+
+                num5 = checked(num5 + 1);
+            }
+            while (num5 <= 9);
+            modcon.lblexplnrev.Font = new Font("Microsoft Sans Serif", (float)strsize, FontStyle.Regular);
+            if (num > num3)
+            {
+                modcon.lblexplnrev.Top = checked(modcon.lbldragtype2qusrev[checked(num - 1)].Top + modcon.lbldragtype2qusrev[checked(num - 1)].Height + 10);
+            }
+            else
+            {
+                modcon.lblexplnrev.Top = checked(modcon.lbldragtype2ansrev[checked(num3 - 1)].Top + modcon.lbldragtype2ansrev[checked(num3 - 1)].Height + 10);
+            }
+        }
+        else if (modcon.gblnResOpen)
+        {
+            num = 0;
+            num3 = 0;
+            if (Operators.CompareString(strQuestType, "DT2", TextCompare: false) == 0)
+            {
+                if (!checkansfor_dragdroptype2ques())
+                {
+                    modcon.lblcoransrev.Font = new Font("Microsoft Sans Serif", (float)strsize, FontStyle.Regular);
+                    if (num4 > num2)
+                    {
+                        modcon.lblcoransrev.Top = checked(modcon.lbldragtype2ans[checked(num4 - 1)].Top + modcon.lbldragtype2ans[checked(num4 - 1)].Height + 10);
+                    }
+                    else
+                    {
+                        modcon.lblcoransrev.Top = checked(modcon.lbldragtype2qus[checked(num2 - 1)].Top + modcon.lbldragtype2qus[checked(num2 - 1)].Height + 10);
+                    }
+
+                    setfontfordragtype2ctlsinresmode();
+                }
+                else
+                {
+                    modcon.lblexplnrev.Font = new Font("Microsoft Sans Serif", (float)strsize, FontStyle.Regular);
+                    if (num4 > num2)
+                    {
+                        modcon.lblexplnrev.Top = checked(modcon.lbldragtype2ans[checked(num4 - 1)].Top + modcon.lbldragtype2ans[checked(num4 - 1)].Height + 10);
+                    }
+                    else
+                    {
+                        modcon.lblexplnrev.Top = checked(modcon.lbldragtype2qus[checked(num2 - 1)].Top + modcon.lbldragtype2qus[checked(num2 - 1)].Height + 10);
+                    }
+                }
+            }
+            else if (Operators.CompareString(strQuestType, "DT3", TextCompare: false) == 0)
+            {
+                if (!checkansfor_dragdroptype3ques())
+                {
+                    modcon.lblcoransrev.Font = new Font("Microsoft Sans Serif", (float)strsize, FontStyle.Regular);
+                    if (num4 > num2)
+                    {
+                        modcon.lblcoransrev.Top = checked(modcon.lbldragtype2ans[checked(num4 - 1)].Top + modcon.lbldragtype2ans[checked(num4 - 1)].Height + 10);
+                    }
+                    else
+                    {
+                        modcon.lblcoransrev.Top = checked(modcon.lbldragtype2qus[checked(num2 - 1)].Top + modcon.lbldragtype2qus[checked(num2 - 1)].Height + 10);
+                    }
+
+                    setfontfordragtype2ctlsinresmode();
+                }
+                else
+                {
+                    modcon.lblexplnrev.Font = new Font("Microsoft Sans Serif", (float)strsize, FontStyle.Regular);
+                    if (num4 > num2)
+                    {
+                        modcon.lblexplnrev.Top = checked(modcon.lbldragtype2ans[checked(num4 - 1)].Top + modcon.lbldragtype2ans[checked(num4 - 1)].Height + 10);
+                    }
+                    else
+                    {
+                        modcon.lblexplnrev.Top = checked(modcon.lbldragtype2qus[checked(num2 - 1)].Top + modcon.lbldragtype2qus[checked(num2 - 1)].Height + 10);
+                    }
+                }
+            }
+        }
+    }
+
+    private void setfontfordragtype2ctlsinresmode()
+    {
+        int num = default;
+        int num2 = default;
+        int num3 = 0;
+        do
+        {
+            if (modcon.lbldragtype2qusrev[num3].Visible)
+            {
+                modcon.lbldragtype2qusrev[num3].Font = new Font("Microsoft Sans Serif", (float)strsize, FontStyle.Regular);
+                modcon.lbldragtype2qusrev[num3].Size = new Size(mxquswt, mxqusht);
+                if (num3 == 0)
+                {
+                    modcon.lbldragtype2qusrev[num3].Left = modcon.lblcoransrev.Left;
+                    modcon.lbldragtype2qusrev[num3].Top = checked(modcon.lblcoransrev.Top + modcon.lblcoransrev.Height + 10);
+                }
+                else
+                {
+                    modcon.lbldragtype2qusrev[num3].Left = modcon.lbldragtype2qusrev[checked(num3 - 1)].Left;
+                    modcon.lbldragtype2qusrev[num3].Top = checked(modcon.lbldragtype2qusrev[checked(num3 - 1)].Top + modcon.lbldragtype2qusrev[checked(num3 - 1)].Height + 10);
+                }
+
+                num = checked(num + 1);
+            }
+
+            num3 = checked(num3 + 1);
+        }
+        while (num3 <= 9);
+        int num4 = 0;
+        do
+        {
+            if (modcon.lbldragtype2ansrev[num4].Visible)
+            {
+                modcon.lbldragtype2ansrev[num4].Font = new Font("Microsoft Sans Serif", (float)strsize, FontStyle.Regular);
+                modcon.lbldragtype2ansrev[num4].Size = new Size(mxquswt, mxqusht);
+                if (num4 == 0)
+                {
+                    modcon.lbldragtype2ansrev[num4].Left = checked(modcon.lbldragtype2qusrev[0].Left + modcon.lbldragtype2qusrev[0].Width + 100);
+                    modcon.lbldragtype2ansrev[num4].Top = modcon.lbldragtype2qusrev[0].Top;
+                }
+                else
+                {
+                    modcon.lbldragtype2ansrev[num4].Left = modcon.lbldragtype2ansrev[checked(num4 - 1)].Left;
+                    modcon.lbldragtype2ansrev[num4].Top = checked(modcon.lbldragtype2ansrev[checked(num4 - 1)].Top + modcon.lbldragtype2ansrev[checked(num4 - 1)].Height + 10);
+                }
+
+                num2 = checked(num2 + 1);
+            }
+
+            num4 = checked(num4 + 1);
+        }
+        while (num4 <= 9);
+        modcon.lblexplnrev.Font = new Font("Microsoft Sans Serif", (float)strsize, FontStyle.Regular);
+        if (num > num2)
+        {
+            modcon.lblexplnrev.Top = checked(modcon.lbldragtype2qusrev[checked(num - 1)].Top + modcon.lbldragtype2qusrev[checked(num - 1)].Height + 10);
+        }
+        else
+        {
+            modcon.lblexplnrev.Top = checked(modcon.lbldragtype2ansrev[checked(num2 - 1)].Top + modcon.lbldragtype2ansrev[checked(num2 - 1)].Height + 10);
+        }
+    }
+
+    private void setfontfor_draganddropques()
+    {
+        int num = 0;
+        int num2 = Information.UBound(modcon.lbldragtypeques, 1);
+        for (num = 0; num <= num2; num = checked(num + 1))
+        {
+            modcon.lbldragtypeques[num].Font = new Font("Microsoft Sans Serif", (float)strsize, FontStyle.Regular);
+            if (num == 0)
+            {
+                modcon.lbldragtypeques[num].Top = (int)ArrayCtrlQuestion[num];
+                modcon.lbldragtypeques[num].Left = 17;
+            }
+            else
+            {
+                modcon.lbldragtypeques[num].Top = checked(modcon.lbldragtypeques[checked(num - 1)].Top + modcon.lbldragtypeques[checked(num - 1)].Height);
+                modcon.lbldragtypeques[num].Left = modcon.lbldragtypeques[checked(num - 1)].Left;
+            }
+        }
+
+        int num3 = Information.UBound(modcon.lblplaceholder, 1);
+        for (num = 0; num <= num3; num = checked(num + 1))
+        {
+            modcon.lblplaceholder[num].Font = new Font("Microsoft Sans Serif", (float)strsize, FontStyle.Regular);
+        }
+
+        if (modcon.gblnResOpen | modcon.gblnrevbutclk)
+        {
+            modcon.lblexplnrev.Font = new Font("Microsoft Sans Serif", (float)strsize, FontStyle.Regular);
+            modcon.lblexplnrev.MaximumSize = new Size(checked(panelques.Width - 50), 0);
+            modcon.lblexplnrev.Top = checked(modcon.lbldragtypeques[Intcountvbcrlf].Top + modcon.lbldragtypeques[Intcountvbcrlf].Height);
+        }
+
+        num = 0;
+        do
+        {
+            modcon.lblseldragtypeans[num].Font = new Font("Microsoft Sans Serif", (float)strsize, FontStyle.Regular);
+            num = checked(num + 1);
+        }
+        while (num <= 11);
+        setthelocation();
+    }
+
+    private void frmexam_FormClosing(object sender, FormClosingEventArgs e)
+    {
+        bool cancel = e.Cancel;
+        if (e.CloseReason == CloseReason.UserClosing)
+        {
+            if (!modcon.gblnResOpen && !modcon.gblnrevbutclk && Interaction.MsgBox("Do you want to end the exam?", MsgBoxStyle.YesNo) == MsgBoxResult.No)
+            {
+                cancel = true;
+                e.Cancel = cancel;
+                return;
+            }
+
+            if (modcon.gblnResOpen)
+            {
+                Dispose(disposing: true);
+            }
+
+            if (!modcon.gblnrevbutclk & !modcon.gblnResOpen)
+            {
+                insert_bookmarktable();
+                insertupdatetables(strQuestType);
+            }
+
+            modcon.gblnrevbookmarkques = false;
+            modcon.gblnrevincorrectques = false;
+            modcon.gblnrevunans = false;
+            modcon.gblnrevbutclk = false;
+
+            frmgrade f = new frmgrade();
+            f.WindowState = (FormWindowState)Conversions.ToInteger(modcon.mywindowstate);
+            f.Show();
+            Dispose(disposing: true);
+            e.Cancel = cancel;
+        }
+    }
+}
