@@ -14,8 +14,8 @@ public partial class frmexam : Form
     {
         inttotrevqus = 0;
         mintrevquessno = 0;
-        OleDbCommand OleDbCommand = new OleDbCommand("select count(*) from QuestIds where Bookmarked=Yes", modcon.con);
-        OleDbDataReader oleDbDataReader = OleDbCommand.ExecuteReader();
+        OleDbCommand objCommand = new OleDbCommand("select count(*) from QuestIds where Bookmarked=Yes", modcon.con);
+        OleDbDataReader oleDbDataReader = objCommand.ExecuteReader();
         if (oleDbDataReader.HasRows)
         {
             oleDbDataReader.Read();
@@ -25,13 +25,13 @@ public partial class frmexam : Form
         oleDbDataReader.Close();
         OleDbCommand oleDbCommand = new OleDbCommand("select Index,Qid from QuestIds where Bookmarked=Yes order by Index ", modcon.con);
         oleDbDataReader = oleDbCommand.ExecuteReader();
-        short value2;
+        short intqid;
         if (oleDbDataReader.HasRows)
         {
             oleDbDataReader.Read();
             mintCurQuesInd = Conversions.ToShort(oleDbDataReader[0]);
             mintrevquessno = 1;
-            value2 = Conversions.ToShort(oleDbDataReader[1]);
+            intqid = Conversions.ToShort(oleDbDataReader[1]);
             chkbookmarkques.CheckState = CheckState.Checked;
             oleDbDataReader.Close();
         }
@@ -39,31 +39,31 @@ public partial class frmexam : Form
         {
             Interaction.MsgBox("Bookmarked questions are not available");
             modcon.gblnrevbookmarkques = false;
-            OleDbCommand = new OleDbCommand("select * from QuestIds order by Index ", modcon.con);
-            oleDbDataReader = OleDbCommand.ExecuteReader();
+            objCommand = new OleDbCommand("select * from QuestIds order by Index ", modcon.con);
+            oleDbDataReader = objCommand.ExecuteReader();
             if (oleDbDataReader.HasRows)
             {
                 oleDbDataReader.Read();
                 mintCurQuesInd = Conversions.ToShort(oleDbDataReader[0]);
-                value2 = Conversions.ToShort(oleDbDataReader[1]);
+                intqid = Conversions.ToShort(oleDbDataReader[1]);
                 oleDbDataReader.Close();
             }
             else
             {
-                value2 = 0;
+                intqid = 0;
             }
         }
 
         remove_controls(strQuestType);
-        procto_dispquesandansoption(value2);
+        procto_dispquesandansoption(intqid);
     }
 
     public void review_unansquesonly()
     {
         inttotrevqus = 0;
         mintrevquessno = 0;
-        OleDbCommand OleDbCommand = new OleDbCommand("select count(*) from QuestIds where Attempted=No", modcon.con);
-        OleDbDataReader oleDbDataReader = OleDbCommand.ExecuteReader();
+        OleDbCommand objCommand = new OleDbCommand("select count(*) from QuestIds where Attempted=No", modcon.con);
+        OleDbDataReader oleDbDataReader = objCommand.ExecuteReader();
         if (oleDbDataReader.HasRows)
         {
             oleDbDataReader.Read();
@@ -73,29 +73,29 @@ public partial class frmexam : Form
         oleDbDataReader.Close();
         OleDbCommand oleDbCommand = new OleDbCommand("select Index,Qid from QuestIds where Attempted = No order by Index ", modcon.con);
         oleDbDataReader = oleDbCommand.ExecuteReader();
-        short value2;
+        short intqid;
         if (oleDbDataReader.HasRows)
         {
             oleDbDataReader.Read();
             mintCurQuesInd = Conversions.ToShort(oleDbDataReader[0]);
             mintrevquessno = 1;
-            value2 = Conversions.ToShort(oleDbDataReader[1]);
+            intqid = Conversions.ToShort(oleDbDataReader[1]);
             oleDbDataReader.Close();
         }
         else
         {
-            OleDbCommand = new OleDbCommand("select * from QuestIds order by Index ", modcon.con);
-            oleDbDataReader = OleDbCommand.ExecuteReader();
+            objCommand = new OleDbCommand("select * from QuestIds order by Index ", modcon.con);
+            oleDbDataReader = objCommand.ExecuteReader();
             if (oleDbDataReader.HasRows)
             {
                 oleDbDataReader.Read();
                 mintCurQuesInd = Conversions.ToShort(oleDbDataReader[0]);
-                value2 = Conversions.ToShort(oleDbDataReader[1]);
+                intqid = Conversions.ToShort(oleDbDataReader[1]);
                 oleDbDataReader.Close();
             }
             else
             {
-                value2 = 0;
+                intqid = 0;
             }
 
             Interaction.MsgBox("Unanswered questions are not available");
@@ -103,7 +103,7 @@ public partial class frmexam : Form
         }
 
         remove_controls(strQuestType);
-        procto_dispquesandansoption(value2);
+        procto_dispquesandansoption(intqid);
     }
 
     private void cleartestsimansoption_controls()
@@ -136,8 +136,8 @@ public partial class frmexam : Form
     {
         inttotrevqus = 0;
         mintrevquessno = 0;
-        OleDbCommand OleDbCommand = new OleDbCommand("select count(*) from QuestIds where Incorrect=Yes", modcon.con);
-        OleDbDataReader oleDbDataReader = OleDbCommand.ExecuteReader();
+        OleDbCommand objCommand = new OleDbCommand("select count(*) from QuestIds where Incorrect=Yes", modcon.con);
+        OleDbDataReader oleDbDataReader = objCommand.ExecuteReader();
         if (oleDbDataReader.HasRows)
         {
             oleDbDataReader.Read();
@@ -147,30 +147,30 @@ public partial class frmexam : Form
         oleDbDataReader.Close();
         OleDbCommand oleDbCommand = new OleDbCommand("select Index,Qid from QuestIds where Incorrect = Yes order by Index ", modcon.con);
         oleDbDataReader = oleDbCommand.ExecuteReader();
-        short value2;
+        short intqid;
         if (oleDbDataReader.HasRows)
         {
             oleDbDataReader.Read();
             mintCurQuesInd = Conversions.ToShort(oleDbDataReader[0]);
             mintrevquessno = 1;
-            value2 = Conversions.ToShort(oleDbDataReader[1]);
+            intqid = Conversions.ToShort(oleDbDataReader[1]);
             oleDbDataReader.Close();
         }
         else
         {
             Interaction.MsgBox("Incorrect answered questions are not available");
-            OleDbCommand = new OleDbCommand("select * from QuestIds order by Index ", modcon.con);
-            oleDbDataReader = OleDbCommand.ExecuteReader();
+            objCommand = new OleDbCommand("select * from QuestIds order by Index ", modcon.con);
+            oleDbDataReader = objCommand.ExecuteReader();
             if (oleDbDataReader.HasRows)
             {
                 oleDbDataReader.Read();
                 mintCurQuesInd = Conversions.ToShort(oleDbDataReader[0]);
-                value2 = Conversions.ToShort(oleDbDataReader[1]);
+                intqid = Conversions.ToShort(oleDbDataReader[1]);
                 oleDbDataReader.Close();
             }
             else
             {
-                value2 = 0;
+                intqid = 0;
             }
 
             if (modcon.gblnrevincorrectques)
@@ -187,7 +187,7 @@ public partial class frmexam : Form
         }
 
         remove_controls(strQuestType);
-        procto_dispquesandansoption(value2);
+        procto_dispquesandansoption(intqid);
         disp_screencoloranddisplaymode();
     }
 
@@ -677,13 +677,11 @@ public partial class frmexam : Form
 
     private void frmexam_FormClosing(object sender, FormClosingEventArgs e)
     {
-        bool cancel = e.Cancel;
         if (e.CloseReason == CloseReason.UserClosing)
         {
             if (!modcon.gblnResOpen && !modcon.gblnrevbutclk && Interaction.MsgBox("Do you want to end the exam?", MsgBoxStyle.YesNo) == MsgBoxResult.No)
             {
-                cancel = true;
-                e.Cancel = cancel;
+                e.Cancel = true;
                 return;
             }
 
@@ -707,7 +705,6 @@ public partial class frmexam : Form
             f.WindowState = (FormWindowState)Conversions.ToInteger(modcon.mywindowstate);
             f.Show();
             Dispose(disposing: true);
-            e.Cancel = cancel;
         }
     }
 }
