@@ -596,36 +596,36 @@ namespace SimulationExam
 				mblnExhClk = false;
 				SimulationExam.My.MyProject.Forms.frmexhibit.butclose_Click(null, new System.EventArgs());
 				{
-					frmgrade withBlock = new frmgrade();
-					withBlock.WindowState = (FormWindowState) Conversions.ToInteger(modcon.mywindowstate);
-					withBlock.Show();
+					frmgrade objgrade = new frmgrade();
+					objgrade.WindowState = modcon.mywindowstate;
+					objgrade.Show();
 				}
 				Dispose();
 			} else if (mblnFlashClk) {
 				mblnFlashClk = false;
 				SimulationExam.My.MyProject.Forms.frmflashcard.butclose_Click(null, new System.EventArgs());
 				{
-					frmgrade withBlock1 = new frmgrade();
-					withBlock1.WindowState = (FormWindowState) Conversions.ToInteger(modcon.mywindowstate);
-					withBlock1.Show();
+					frmgrade objgrade = new frmgrade();
+					objgrade.WindowState = modcon.mywindowstate;
+					objgrade.Show();
 				}
 				Dispose();
 			} else if (mblnnotesclk) {
 				mblnnotesclk = false;
 				SimulationExam.My.MyProject.Forms.frmnotes.butcancel_Click(null, new System.EventArgs());
 				{
-					frmgrade withBlock2 = new frmgrade();
-					withBlock2.WindowState = (FormWindowState) Conversions.ToInteger(modcon.mywindowstate);
-					withBlock2.Show();
+					frmgrade objgrade = new frmgrade();
+					objgrade.WindowState = modcon.mywindowstate;
+					objgrade.Show();
 				}
 				Dispose();
 			} else if (mblnRevClk) {
 				mblnRevClk = false;
 				SimulationExam.My.MyProject.Forms.frmreview.butclose_Click(null, new System.EventArgs());
 				{
-					frmgrade withBlock3 = new frmgrade();
-					withBlock3.WindowState = (FormWindowState) Conversions.ToInteger(modcon.mywindowstate);
-					withBlock3.Show();
+					frmgrade objgrade = new frmgrade();
+					objgrade.WindowState = modcon.mywindowstate;
+					objgrade.Show();
 				}
 				Dispose();
 			} else if (mblnsimclk) {
@@ -640,18 +640,18 @@ namespace SimulationExam
 				}
 				
 				{
-					frmgrade withBlock4 = new frmgrade();
-					withBlock4.WindowState = (FormWindowState) Conversions.ToInteger(modcon.mywindowstate);
-					withBlock4.Show();
+					frmgrade objgrade = new frmgrade();
+					objgrade.WindowState = modcon.mywindowstate;
+					objgrade.Show();
 				}
 				Dispose();
 			} else {
 				butprev.Enabled = false;
 				butnext.Enabled = false;
 				{
-					frmgrade withBlock5 = new frmgrade();
-					withBlock5.WindowState = (FormWindowState) Conversions.ToInteger(modcon.mywindowstate);
-					withBlock5.Show();
+					frmgrade objgrade = new frmgrade();
+					objgrade.WindowState = modcon.mywindowstate;
+					objgrade.Show();
 				}
 				Dispose();
 			}

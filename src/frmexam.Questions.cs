@@ -563,7 +563,7 @@ namespace SimulationExam
 		private void proctosetscreenforfullmode()
 		{
 			if (FormBorderStyle != FormBorderStyle.None) {
-				modcon.mywindowstate = (int) WindowState;
+				modcon.mywindowstate = WindowState;
 			}
 			FormBorderStyle = FormBorderStyle.None;
 			WindowState = FormWindowState.Maximized;
@@ -575,7 +575,7 @@ namespace SimulationExam
 		private void proctosetdefvalues()
 		{
 			FormBorderStyle = FormBorderStyle.Sizable;
-			WindowState = (FormWindowState) modcon.mywindowstate;
+			WindowState = modcon.mywindowstate;
 		}
 
 		/// <summary>

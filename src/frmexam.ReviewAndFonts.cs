@@ -702,7 +702,7 @@ public partial class frmexam : Form
             modcon.gblnrevbutclk = false;
 
             frmgrade f = new frmgrade();
-            f.WindowState = (FormWindowState)Conversions.ToInteger(modcon.mywindowstate);
+            f.WindowState = modcon.mywindowstate;
             f.Show();
             Dispose(disposing: true);
         }

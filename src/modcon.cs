@@ -13,7 +13,7 @@ namespace SimulationExam
 		public static int gintqid;
 		public static int gintExamTime;
 		public static int gintfontsize = 12;
-		public static int mywindowstate;
+		public static FormWindowState mywindowstate;
 		public static string gstrscreenmode = "normalscreen";
 		public static string gstrfontcolor = "snow";
 
