@@ -14,11 +14,11 @@ namespace SimulationExam
 		private void displaydragtypeques()
 		{
 			OleDbCommand oledbcomm = new OleDbCommand("select QName from Questions where QID=" + modcon.gintqid + "and QType='DT'", modcon.con);
-			OleDbDataReader imgdr = oledbcomm.ExecuteReader();
-			imgdr.Read();
-			string strQuestionYY = Convert.ToString(imgdr[0]);
-			imgdr.Close();
-			string strQuestionX = strQuestionYY;
+			OleDbDataReader drdques = oledbcomm.ExecuteReader();
+			drdques.Read();
+			string strQuestion = Convert.ToString(drdques[0]);
+			drdques.Close();
+			string strrest = strQuestion;
 			short intCountdrg = 0;
 			int intPlaceholderCount = 0;
 			Intcountvbcrlf = 0;
@@ -28,24 +28,24 @@ namespace SimulationExam
 			ArrayCtrlsetansheight = new short[1];
 			// Line breaks are counted here so one label per text line can be made below.
 			// intCountdrg ends up holding the largest break position seen.
-			while (Strings.InStr(1, strQuestionYY, "\r\n", CompareMethod.Binary) != 0) {
-				short PosNo = (short) (Strings.InStr(1, strQuestionYY, "\r\n", CompareMethod.Text));
+			while (Strings.InStr(1, strrest, "\r\n", CompareMethod.Binary) != 0) {
+				short PosNo = (short) (Strings.InStr(1, strrest, "\r\n", CompareMethod.Text));
 				if (PosNo > intCountdrg) {
 					intCountdrg =  PosNo;
 				}
 				// Cutting at PosNo + 1 skips only the "\r". The "\n" stays as the first character
 				// of the rest: "ab\r\ncd" gives InStr 3 and leaves "\ncd".
-				strQuestionYY =  Strings.Mid(strQuestionYY, PosNo + 1);
+				strrest =  Strings.Mid(strrest, PosNo + 1);
 				Intcountvbcrlf =  Intcountvbcrlf + 1;
 			}
 			
-			strQuestionYY =  strQuestionX;
+			strrest =  strQuestion;
 			// Count the answer slots marked in the question text
-			while (Strings.InStr(1, strQuestionYY, "***************", CompareMethod.Binary) != 0) {
-				short PosNo = (short) (Strings.InStr(1, strQuestionYY, "***************", CompareMethod.Text));
+			while (Strings.InStr(1, strrest, "***************", CompareMethod.Binary) != 0) {
+				short PosNo = (short) (Strings.InStr(1, strrest, "***************", CompareMethod.Text));
 				// Skipping PosNo + 15 characters moves past the whole marker, so each marker is
 				// counted once.
-				strQuestionYY = Strings.Mid(strQuestionYY, PosNo + 15);
+				strrest = Strings.Mid(strrest, PosNo + 15);
 				intPlaceholderCount = intPlaceholderCount + 1;
 			}
 			
@@ -63,7 +63,7 @@ namespace SimulationExam
 					modcon.lbldragtypeques[Intcnt2].Top = 13;
 					modcon.lbldragtypeques[Intcnt2].Left = 17;
 					ArrayCtrlQuestion[0] = (short) (modcon.lbldragtypeques[0].Top);
-					// The array grows by one after each store, so index Intcnt + 1 exists on the
+					// The array grows by one after each store, so index Intcnt2 + 1 exists on the
 					// next pass.
 					ArrayCtrlQuestion = (short[]) Utils.CopyArray(ArrayCtrlQuestion, new short[Information.UBound(ArrayCtrlQuestion, 1) + 1 + 1]);
 				} else {
@@ -78,10 +78,9 @@ namespace SimulationExam
 				// display on form
 				panelques.Controls.Add(modcon.lbldragtypeques[Intcnt2]);
 			}
-			short intCntr1 = (short) (intPlaceholderCount);
 			// Because of <=, this makes intPlaceholderCount + 1 drop labels; with two markers it
 			// makes labels 0, 1 and 2.
-			for (int intCntr = 0; intCntr <= intCntr1; intCntr++) {
+			for (int intCntr = 0; intCntr <= intPlaceholderCount; intCntr++) {
 				modcon.lblplaceholder = (System.Windows.Forms.Label[]) Utils.CopyArray(modcon.lblplaceholder, new System.Windows.Forms.Label[intCntr + 1]);
 				modcon.lblplaceholder[intCntr] = new System.Windows.Forms.Label();
 				modcon.lblplaceholder[intCntr].AutoSize = true;
@@ -99,15 +98,15 @@ namespace SimulationExam
 				panelques.Controls.Add(modcon.lblplaceholder[intCntr]);
 			}
 			
-			strQuestionYY = strQuestionX;
+			strrest = strQuestion;
 			short ctrlindex = 0;
 			IntDragNo = 0;
 			// Each text line goes to the line label with the same ctrlindex. The slots are
 			// numbered in reading order through IntDragNo, which starts at 0 here.
-			while (strQuestionYY != "") {
-				short PosNo = (short) (Strings.InStr(1, strQuestionYY, "\r\n", CompareMethod.Binary));
+			while (strrest != "") {
+				short PosNo = (short) (Strings.InStr(1, strrest, "\r\n", CompareMethod.Binary));
 				// On the last line there is no break left, so the whole remainder is taken.
-				string strlineAPres = Strings.Mid(strQuestionYY, 1, Conversions.ToInteger(Interaction.IIf(PosNo == 0, Strings.Len(strQuestionYY), PosNo - 1)));
+				string strlineAPres = Strings.Mid(strrest, 1, Conversions.ToInteger(Interaction.IIf(PosNo == 0, Strings.Len(strrest), PosNo - 1)));
 				string strline = Strings.Trim(strlineAPres);
 				
 				displaythestring(ref strline, ref ctrlindex);
@@ -115,21 +114,21 @@ namespace SimulationExam
 				if (PosNo > 0) {
 					// As above, the remainder keeps its leading "\n". displaythestring strips it
 					// for every line after the first.
-					strQuestionYY = Strings.Mid(strQuestionYY, PosNo + 1);
+					strrest = Strings.Mid(strrest, PosNo + 1);
 					ctrlindex =  (short) (ctrlindex + 1);
 				} else {
-					strQuestionYY = "";
+					strrest = "";
 				}
 			}
 		}
 		private void lblplaceholder_dragenter(System.Object sender, System.Windows.Forms.DragEventArgs e)
 		{
-			Label tempLbl = (System.Windows.Forms.Label) sender;
+			Label lblslot = (System.Windows.Forms.Label) sender;
 			// Only a Label dragged as the data object is accepted, which is the tile passed by
 			// lblseldragtypeans_mousedown. Anything else shows no drop effect.
 			if (e.Data.GetDataPresent(typeof(Label))) {
 				e.Effect = DragDropEffects.Copy;
-				tempLbl.BorderStyle = BorderStyle.FixedSingle;
+				lblslot.BorderStyle = BorderStyle.FixedSingle;
 			} else {
 				e.Effect = DragDropEffects.None;
 			}
@@ -137,20 +136,15 @@ namespace SimulationExam
 		
 		private void lblplaceholder_dragdrop(System.Object sender, System.Windows.Forms.DragEventArgs e)
 		{
-			Label PlaceLbl = null; Label tempLbl = null;
-			
 			// The dragged tile is copied into the slot, not moved. Its text, its Tag (AnsSrNo) and
 			// its colour are taken, and the tile stays where it was.
-			PlaceLbl = (Label) e.Data.GetData(typeof(Label));
-			string strplaceText = PlaceLbl.Text;
-			
-			
-			tempLbl = (System.Windows.Forms.Label) sender;
-			tempLbl.BorderStyle = BorderStyle.FixedSingle;
-			tempLbl.Text = strplaceText;
-			tempLbl.Tag = PlaceLbl.Tag;
-			tempLbl.BackColor = PlaceLbl.BackColor;
-			tempLbl.AutoSize = true;
+			Label lbltile = (Label) e.Data.GetData(typeof(Label));
+			Label lblslot = (System.Windows.Forms.Label) sender;
+			lblslot.BorderStyle = BorderStyle.FixedSingle;
+			lblslot.Text = lbltile.Text;
+			lblslot.Tag = lbltile.Tag;
+			lblslot.BackColor = lbltile.BackColor;
+			lblslot.AutoSize = true;
 		}
 		
 		
@@ -161,26 +155,24 @@ namespace SimulationExam
 		/// </summary>
 		private void displaythestring(ref string strline, ref short ctrlindex)
 		{
-			string strQuestionYY = default(string);
-			
-			strQuestionYY = strline;
-			while (strQuestionYY != "") {
-				short Intpos2 = (short) (Strings.InStr(1, strQuestionYY, "***************", CompareMethod.Text));
+			string strrest = strline;
+			while (strrest != "") {
+				short Intpos2 = (short) (Strings.InStr(1, strrest, "***************", CompareMethod.Text));
 				// With no marker left, the rest of the line is plain text. Stray line-break
 				// characters are removed before it is appended.
 				if (Intpos2 == 0) {
-					strQuestionYY = Strings.Replace(strQuestionYY, "\r\n", "", 1, -1,
+					strrest = Strings.Replace(strrest, "\r\n", "", 1, -1,
 						CompareMethod.Binary);
-					strQuestionYY = Strings.Replace(strQuestionYY, "\r", "", 1, -1, CompareMethod.Binary);
+					strrest = Strings.Replace(strrest, "\r", "", 1, -1, CompareMethod.Binary);
 					modcon.lbldragtypeques[ctrlindex].Text = Conversions.ToString(modcon.lbldragtypeques[ctrlindex].Text
-						+ Interaction.IIf(Strings.Left(strQuestionYY, 1) != "\n", strQuestionYY, Strings.Mid(strQuestionYY, 2)));
+						+ Interaction.IIf(Strings.Left(strrest, 1) != "\n", strrest, Strings.Mid(strrest, 2)));
 					return;
 				}
-				string strlineAPres = Strings.Mid(strQuestionYY, 1, Conversions.ToInteger(Interaction.IIf(Intpos2 == 0,
-					Strings.Len(strQuestionYY), Intpos2 - 1)));
+				string strlineAPres = Strings.Mid(strrest, 1, Conversions.ToInteger(Interaction.IIf(Intpos2 == 0,
+					Strings.Len(strrest), Intpos2 - 1)));
 				if (Strings.Trim(strlineAPres) != "") {
 					modcon.lbldragtypeques[ctrlindex].Text = Conversions.ToString(modcon.lbldragtypeques[ctrlindex].Text
-						+ Interaction.IIf(Strings.Left(strQuestionYY, 1) != "\n", strlineAPres, Strings.Mid(strlineAPres, 2)));
+						+ Interaction.IIf(Strings.Left(strrest, 1) != "\n", strlineAPres, Strings.Mid(strlineAPres, 2)));
 				}
 				
 				//Place holder for placing the answers
@@ -215,9 +207,9 @@ namespace SimulationExam
 				if (Intpos2 > 0) {
 					// Skips the 15-character marker and goes on with the text after it on the same
 					// line.
-					strQuestionYY = Strings.Mid(strQuestionYY, Intpos2 + 15);
+					strrest = Strings.Mid(strrest, Intpos2 + 15);
 				} else {
-					strQuestionYY = "";
+					strrest = "";
 				}
 			}
 		}
@@ -329,25 +321,22 @@ namespace SimulationExam
 		private void setthelocation()
 		{
 			// Tiles are laid out from just under lblselquesnum.
-			int Intuparrow = 0;
-			int Intlwarrow = 0;
-			
-			Intuparrow = lblselquesnum.Left;
-			Intlwarrow = lblselquesnum.Top + lblselquesnum.Height + 5;
+			int intleft = lblselquesnum.Left;
+			int inttop = lblselquesnum.Top + lblselquesnum.Height + 5;
 			
 			int Intcnt = 0;
 			do {
 				if (Intcnt == 0) {
-					modcon.lblseldragtypeans[Intcnt].Left = Intuparrow;
-					modcon.lblseldragtypeans[Intcnt].Top = Intlwarrow;
+					modcon.lblseldragtypeans[Intcnt].Left = intleft;
+					modcon.lblseldragtypeans[Intcnt].Top = inttop;
 				} else if (Intcnt % 3 == 0) {
 					// Division by 3 employed to display the options in a matrix
-					Intlwarrow = modcon.lblseldragtypeans[Intcnt - 3].Top + modcon.lblseldragtypeans[Intcnt - 3].Height + 10;
-					modcon.lblseldragtypeans[Intcnt].Left = Intuparrow;
-					modcon.lblseldragtypeans[Intcnt].Top = Intlwarrow;
+					inttop = modcon.lblseldragtypeans[Intcnt - 3].Top + modcon.lblseldragtypeans[Intcnt - 3].Height + 10;
+					modcon.lblseldragtypeans[Intcnt].Left = intleft;
+					modcon.lblseldragtypeans[Intcnt].Top = inttop;
 				} else {
 					modcon.lblseldragtypeans[Intcnt].Left = modcon.lblseldragtypeans[Intcnt - 1].Left + modcon.lblseldragtypeans[Intcnt - 1].Width + 10;
-					modcon.lblseldragtypeans[Intcnt].Top = Intlwarrow;
+					modcon.lblseldragtypeans[Intcnt].Top = inttop;
 				}
 				Intcnt =  Intcnt + 1;
 			} while (Intcnt <= 11);
@@ -414,10 +403,10 @@ namespace SimulationExam
 		
 		private void lblseldragtypeans_mousedown(System.Object sender, System.Windows.Forms.MouseEventArgs e)
 		{
-			Label tempans = (System.Windows.Forms.Label) sender;
+			Label lbltile = (System.Windows.Forms.Label) sender;
 			// The label itself is the drag data, which is what the slot handlers read back with
 			// typeof(Label).
-			tempans.DoDragDrop(tempans, DragDropEffects.Copy);
+			lbltile.DoDragDrop(lbltile, DragDropEffects.Copy);
 		}
 		
 		private void lblseldragtypeans_givefeedback(System.Object sender, System.Windows.Forms.GiveFeedbackEventArgs e)
