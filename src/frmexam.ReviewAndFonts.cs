@@ -398,129 +398,129 @@ public partial class frmexam : Form
 
     private void setfontfor_dragtype2ques()
     {
-        int num = 0;
-        int num2 = 0;
-        int num3 = default;
-        int num4 = 0;
+        int intctlrevctr = 0;
+        int intctlctr = 0;
+        int intansrevctr = 0;
+        int intansctr = 0;
         tmpmaxquslen = 0;
         tmpmaxanslen = 0;
         mxansht = 0;
         mxanswt = 0;
         mxquswt = 0;
         mxqusht = 0;
-        int num5 = 0;
+        int intctlindex = 0;
         do
         {
-            if (modcon.lbldragtype2qus[num5].Visible)
+            if (modcon.lbldragtype2qus[intctlindex].Visible)
             {
-                modcon.lbldragtype2qus[num5].Font = new Font("Microsoft Sans Serif", (float)strsize, FontStyle.Regular);
-                modcon.lbldragtype2qus[num5].AutoSize = true;
-                num2 = checked(num2 + 1);
+                modcon.lbldragtype2qus[intctlindex].Font = new Font("Microsoft Sans Serif", (float)strsize, FontStyle.Regular);
+                modcon.lbldragtype2qus[intctlindex].AutoSize = true;
+                intctlctr = checked(intctlctr + 1);
             }
 
-            num5 = checked(num5 + 1);
+            intctlindex = checked(intctlindex + 1);
         }
-        while (num5 <= 9);
-        num5 = 0;
+        while (intctlindex <= 9);
+        intctlindex = 0;
         do
         {
-            if (modcon.lbldragtype2ans[num5].Visible)
+            if (modcon.lbldragtype2ans[intctlindex].Visible)
             {
-                modcon.lbldragtype2ans[num5].Font = new Font("Microsoft Sans Serif", (float)strsize, FontStyle.Regular);
-                modcon.lbldragtype2ans[num5].AutoSize = true;
-                num4 = checked(num4 + 1);
+                modcon.lbldragtype2ans[intctlindex].Font = new Font("Microsoft Sans Serif", (float)strsize, FontStyle.Regular);
+                modcon.lbldragtype2ans[intctlindex].AutoSize = true;
+                intansctr = checked(intansctr + 1);
             }
 
-            num5 = checked(num5 + 1);
+            intctlindex = checked(intctlindex + 1);
         }
-        while (num5 <= 9);
+        while (intctlindex <= 9);
         assignwidthandheight_todragtype2ctls();
         if (modcon.gblnrevbutclk)
         {
             modcon.lblcoransrev.Font = new Font("Microsoft Sans Serif", (float)strsize, FontStyle.Regular);
-            if (num4 > num2)
+            if (intansctr > intctlctr)
             {
-                modcon.lblcoransrev.Top = checked(modcon.lbldragtype2ans[checked(num4 - 1)].Top + modcon.lbldragtype2ans[checked(num4 - 1)].Height + 10);
+                modcon.lblcoransrev.Top = checked(modcon.lbldragtype2ans[checked(intansctr - 1)].Top + modcon.lbldragtype2ans[checked(intansctr - 1)].Height + 10);
             }
             else
             {
-                modcon.lblcoransrev.Top = checked(modcon.lbldragtype2qus[checked(num2 - 1)].Top + modcon.lbldragtype2qus[checked(num2 - 1)].Height + 10);
+                modcon.lblcoransrev.Top = checked(modcon.lbldragtype2qus[checked(intctlctr - 1)].Top + modcon.lbldragtype2qus[checked(intctlctr - 1)].Height + 10);
             }
 
-            num5 = 0;
+            intctlindex = 0;
             do
             {
-                if (modcon.lbldragtype2qusrev[num5].Visible)
+                if (modcon.lbldragtype2qusrev[intctlindex].Visible)
                 {
-                    modcon.lbldragtype2qusrev[num5].Font = new Font("Microsoft Sans Serif", (float)strsize, FontStyle.Regular);
-                    modcon.lbldragtype2qusrev[num5].Size = new Size(mxquswt, mxqusht);
-                    if (num5 == 0)
+                    modcon.lbldragtype2qusrev[intctlindex].Font = new Font("Microsoft Sans Serif", (float)strsize, FontStyle.Regular);
+                    modcon.lbldragtype2qusrev[intctlindex].Size = new Size(mxquswt, mxqusht);
+                    if (intctlindex == 0)
                     {
-                        modcon.lbldragtype2qusrev[num5].Left = modcon.lblcoransrev.Left;
-                        modcon.lbldragtype2qusrev[num5].Top = checked(modcon.lblcoransrev.Top + modcon.lblcoransrev.Height + 10);
+                        modcon.lbldragtype2qusrev[intctlindex].Left = modcon.lblcoransrev.Left;
+                        modcon.lbldragtype2qusrev[intctlindex].Top = checked(modcon.lblcoransrev.Top + modcon.lblcoransrev.Height + 10);
                     }
                     else
                     {
-                        modcon.lbldragtype2qusrev[num5].Left = modcon.lbldragtype2qusrev[checked(num5 - 1)].Left;
-                        modcon.lbldragtype2qusrev[num5].Top = checked(modcon.lbldragtype2qusrev[checked(num5 - 1)].Top + modcon.lbldragtype2qusrev[checked(num5 - 1)].Height + 10);
+                        modcon.lbldragtype2qusrev[intctlindex].Left = modcon.lbldragtype2qusrev[checked(intctlindex - 1)].Left;
+                        modcon.lbldragtype2qusrev[intctlindex].Top = checked(modcon.lbldragtype2qusrev[checked(intctlindex - 1)].Top + modcon.lbldragtype2qusrev[checked(intctlindex - 1)].Height + 10);
                     }
 
-                    num = checked(num + 1);
+                    intctlrevctr = checked(intctlrevctr + 1);
                 }
 
-                num5 = checked(num5 + 1);
+                intctlindex = checked(intctlindex + 1);
             }
-            while (num5 <= 9);
-            num5 = 0;
+            while (intctlindex <= 9);
+            intctlindex = 0;
             do
             {
-                if (modcon.lbldragtype2ansrev[num5].Visible)
+                if (modcon.lbldragtype2ansrev[intctlindex].Visible)
                 {
-                    modcon.lbldragtype2ansrev[num5].Font = new Font("Microsoft Sans Serif", (float)strsize, FontStyle.Regular);
-                    modcon.lbldragtype2ansrev[num5].Size = new Size(mxquswt, mxqusht);
-                    if (num5 == 0)
+                    modcon.lbldragtype2ansrev[intctlindex].Font = new Font("Microsoft Sans Serif", (float)strsize, FontStyle.Regular);
+                    modcon.lbldragtype2ansrev[intctlindex].Size = new Size(mxquswt, mxqusht);
+                    if (intctlindex == 0)
                     {
-                        modcon.lbldragtype2ansrev[num5].Left = checked(modcon.lbldragtype2qusrev[0].Left + modcon.lbldragtype2qusrev[0].Width + 100);
-                        modcon.lbldragtype2ansrev[num5].Top = modcon.lbldragtype2qusrev[0].Top;
+                        modcon.lbldragtype2ansrev[intctlindex].Left = checked(modcon.lbldragtype2qusrev[0].Left + modcon.lbldragtype2qusrev[0].Width + 100);
+                        modcon.lbldragtype2ansrev[intctlindex].Top = modcon.lbldragtype2qusrev[0].Top;
                     }
                     else
                     {
-                        modcon.lbldragtype2ansrev[num5].Left = modcon.lbldragtype2ansrev[checked(num5 - 1)].Left;
-                        modcon.lbldragtype2ansrev[num5].Top = checked(modcon.lbldragtype2ansrev[checked(num5 - 1)].Top + modcon.lbldragtype2ansrev[checked(num5 - 1)].Height + 10);
+                        modcon.lbldragtype2ansrev[intctlindex].Left = modcon.lbldragtype2ansrev[checked(intctlindex - 1)].Left;
+                        modcon.lbldragtype2ansrev[intctlindex].Top = checked(modcon.lbldragtype2ansrev[checked(intctlindex - 1)].Top + modcon.lbldragtype2ansrev[checked(intctlindex - 1)].Height + 10);
                     }
 
-                    num3 = checked(num3 + 1);
+                    intansrevctr = checked(intansrevctr + 1);
                 }
 
-                num5 = checked(num5 + 1);
+                intctlindex = checked(intctlindex + 1);
             }
-            while (num5 <= 9);
+            while (intctlindex <= 9);
             modcon.lblexplnrev.Font = new Font("Microsoft Sans Serif", (float)strsize, FontStyle.Regular);
-            if (num > num3)
+            if (intctlrevctr > intansrevctr)
             {
-                modcon.lblexplnrev.Top = checked(modcon.lbldragtype2qusrev[checked(num - 1)].Top + modcon.lbldragtype2qusrev[checked(num - 1)].Height + 10);
+                modcon.lblexplnrev.Top = checked(modcon.lbldragtype2qusrev[checked(intctlrevctr - 1)].Top + modcon.lbldragtype2qusrev[checked(intctlrevctr - 1)].Height + 10);
             }
             else
             {
-                modcon.lblexplnrev.Top = checked(modcon.lbldragtype2ansrev[checked(num3 - 1)].Top + modcon.lbldragtype2ansrev[checked(num3 - 1)].Height + 10);
+                modcon.lblexplnrev.Top = checked(modcon.lbldragtype2ansrev[checked(intansrevctr - 1)].Top + modcon.lbldragtype2ansrev[checked(intansrevctr - 1)].Height + 10);
             }
         }
         else if (modcon.gblnResOpen)
         {
-            num = 0;
-            num3 = 0;
+            intctlrevctr = 0;
+            intansrevctr = 0;
             if (Operators.CompareString(strQuestType, "DT2", TextCompare: false) == 0)
             {
                 if (!checkansfor_dragdroptype2ques())
                 {
                     modcon.lblcoransrev.Font = new Font("Microsoft Sans Serif", (float)strsize, FontStyle.Regular);
-                    if (num4 > num2)
+                    if (intansctr > intctlctr)
                     {
-                        modcon.lblcoransrev.Top = checked(modcon.lbldragtype2ans[checked(num4 - 1)].Top + modcon.lbldragtype2ans[checked(num4 - 1)].Height + 10);
+                        modcon.lblcoransrev.Top = checked(modcon.lbldragtype2ans[checked(intansctr - 1)].Top + modcon.lbldragtype2ans[checked(intansctr - 1)].Height + 10);
                     }
                     else
                     {
-                        modcon.lblcoransrev.Top = checked(modcon.lbldragtype2qus[checked(num2 - 1)].Top + modcon.lbldragtype2qus[checked(num2 - 1)].Height + 10);
+                        modcon.lblcoransrev.Top = checked(modcon.lbldragtype2qus[checked(intctlctr - 1)].Top + modcon.lbldragtype2qus[checked(intctlctr - 1)].Height + 10);
                     }
 
                     setfontfordragtype2ctlsinresmode();
@@ -528,13 +528,13 @@ public partial class frmexam : Form
                 else
                 {
                     modcon.lblexplnrev.Font = new Font("Microsoft Sans Serif", (float)strsize, FontStyle.Regular);
-                    if (num4 > num2)
+                    if (intansctr > intctlctr)
                     {
-                        modcon.lblexplnrev.Top = checked(modcon.lbldragtype2ans[checked(num4 - 1)].Top + modcon.lbldragtype2ans[checked(num4 - 1)].Height + 10);
+                        modcon.lblexplnrev.Top = checked(modcon.lbldragtype2ans[checked(intansctr - 1)].Top + modcon.lbldragtype2ans[checked(intansctr - 1)].Height + 10);
                     }
                     else
                     {
-                        modcon.lblexplnrev.Top = checked(modcon.lbldragtype2qus[checked(num2 - 1)].Top + modcon.lbldragtype2qus[checked(num2 - 1)].Height + 10);
+                        modcon.lblexplnrev.Top = checked(modcon.lbldragtype2qus[checked(intctlctr - 1)].Top + modcon.lbldragtype2qus[checked(intctlctr - 1)].Height + 10);
                     }
                 }
             }
@@ -543,13 +543,13 @@ public partial class frmexam : Form
                 if (!checkansfor_dragdroptype3ques())
                 {
                     modcon.lblcoransrev.Font = new Font("Microsoft Sans Serif", (float)strsize, FontStyle.Regular);
-                    if (num4 > num2)
+                    if (intansctr > intctlctr)
                     {
-                        modcon.lblcoransrev.Top = checked(modcon.lbldragtype2ans[checked(num4 - 1)].Top + modcon.lbldragtype2ans[checked(num4 - 1)].Height + 10);
+                        modcon.lblcoransrev.Top = checked(modcon.lbldragtype2ans[checked(intansctr - 1)].Top + modcon.lbldragtype2ans[checked(intansctr - 1)].Height + 10);
                     }
                     else
                     {
-                        modcon.lblcoransrev.Top = checked(modcon.lbldragtype2qus[checked(num2 - 1)].Top + modcon.lbldragtype2qus[checked(num2 - 1)].Height + 10);
+                        modcon.lblcoransrev.Top = checked(modcon.lbldragtype2qus[checked(intctlctr - 1)].Top + modcon.lbldragtype2qus[checked(intctlctr - 1)].Height + 10);
                     }
 
                     setfontfordragtype2ctlsinresmode();
@@ -557,13 +557,13 @@ public partial class frmexam : Form
                 else
                 {
                     modcon.lblexplnrev.Font = new Font("Microsoft Sans Serif", (float)strsize, FontStyle.Regular);
-                    if (num4 > num2)
+                    if (intansctr > intctlctr)
                     {
-                        modcon.lblexplnrev.Top = checked(modcon.lbldragtype2ans[checked(num4 - 1)].Top + modcon.lbldragtype2ans[checked(num4 - 1)].Height + 10);
+                        modcon.lblexplnrev.Top = checked(modcon.lbldragtype2ans[checked(intansctr - 1)].Top + modcon.lbldragtype2ans[checked(intansctr - 1)].Height + 10);
                     }
                     else
                     {
-                        modcon.lblexplnrev.Top = checked(modcon.lbldragtype2qus[checked(num2 - 1)].Top + modcon.lbldragtype2qus[checked(num2 - 1)].Height + 10);
+                        modcon.lblexplnrev.Top = checked(modcon.lbldragtype2qus[checked(intctlctr - 1)].Top + modcon.lbldragtype2qus[checked(intctlctr - 1)].Height + 10);
                     }
                 }
             }
@@ -572,64 +572,64 @@ public partial class frmexam : Form
 
     private void setfontfordragtype2ctlsinresmode()
     {
-        int num = default;
-        int num2 = default;
-        int num3 = 0;
+        int intctlrevctr = 0;
+        int intansrevctr = 0;
+        int intctlindex = 0;
         do
         {
-            if (modcon.lbldragtype2qusrev[num3].Visible)
+            if (modcon.lbldragtype2qusrev[intctlindex].Visible)
             {
-                modcon.lbldragtype2qusrev[num3].Font = new Font("Microsoft Sans Serif", (float)strsize, FontStyle.Regular);
-                modcon.lbldragtype2qusrev[num3].Size = new Size(mxquswt, mxqusht);
-                if (num3 == 0)
+                modcon.lbldragtype2qusrev[intctlindex].Font = new Font("Microsoft Sans Serif", (float)strsize, FontStyle.Regular);
+                modcon.lbldragtype2qusrev[intctlindex].Size = new Size(mxquswt, mxqusht);
+                if (intctlindex == 0)
                 {
-                    modcon.lbldragtype2qusrev[num3].Left = modcon.lblcoransrev.Left;
-                    modcon.lbldragtype2qusrev[num3].Top = checked(modcon.lblcoransrev.Top + modcon.lblcoransrev.Height + 10);
+                    modcon.lbldragtype2qusrev[intctlindex].Left = modcon.lblcoransrev.Left;
+                    modcon.lbldragtype2qusrev[intctlindex].Top = checked(modcon.lblcoransrev.Top + modcon.lblcoransrev.Height + 10);
                 }
                 else
                 {
-                    modcon.lbldragtype2qusrev[num3].Left = modcon.lbldragtype2qusrev[checked(num3 - 1)].Left;
-                    modcon.lbldragtype2qusrev[num3].Top = checked(modcon.lbldragtype2qusrev[checked(num3 - 1)].Top + modcon.lbldragtype2qusrev[checked(num3 - 1)].Height + 10);
+                    modcon.lbldragtype2qusrev[intctlindex].Left = modcon.lbldragtype2qusrev[checked(intctlindex - 1)].Left;
+                    modcon.lbldragtype2qusrev[intctlindex].Top = checked(modcon.lbldragtype2qusrev[checked(intctlindex - 1)].Top + modcon.lbldragtype2qusrev[checked(intctlindex - 1)].Height + 10);
                 }
 
-                num = checked(num + 1);
+                intctlrevctr = checked(intctlrevctr + 1);
             }
 
-            num3 = checked(num3 + 1);
+            intctlindex = checked(intctlindex + 1);
         }
-        while (num3 <= 9);
-        int num4 = 0;
+        while (intctlindex <= 9);
+        int intansindex = 0;
         do
         {
-            if (modcon.lbldragtype2ansrev[num4].Visible)
+            if (modcon.lbldragtype2ansrev[intansindex].Visible)
             {
-                modcon.lbldragtype2ansrev[num4].Font = new Font("Microsoft Sans Serif", (float)strsize, FontStyle.Regular);
-                modcon.lbldragtype2ansrev[num4].Size = new Size(mxquswt, mxqusht);
-                if (num4 == 0)
+                modcon.lbldragtype2ansrev[intansindex].Font = new Font("Microsoft Sans Serif", (float)strsize, FontStyle.Regular);
+                modcon.lbldragtype2ansrev[intansindex].Size = new Size(mxquswt, mxqusht);
+                if (intansindex == 0)
                 {
-                    modcon.lbldragtype2ansrev[num4].Left = checked(modcon.lbldragtype2qusrev[0].Left + modcon.lbldragtype2qusrev[0].Width + 100);
-                    modcon.lbldragtype2ansrev[num4].Top = modcon.lbldragtype2qusrev[0].Top;
+                    modcon.lbldragtype2ansrev[intansindex].Left = checked(modcon.lbldragtype2qusrev[0].Left + modcon.lbldragtype2qusrev[0].Width + 100);
+                    modcon.lbldragtype2ansrev[intansindex].Top = modcon.lbldragtype2qusrev[0].Top;
                 }
                 else
                 {
-                    modcon.lbldragtype2ansrev[num4].Left = modcon.lbldragtype2ansrev[checked(num4 - 1)].Left;
-                    modcon.lbldragtype2ansrev[num4].Top = checked(modcon.lbldragtype2ansrev[checked(num4 - 1)].Top + modcon.lbldragtype2ansrev[checked(num4 - 1)].Height + 10);
+                    modcon.lbldragtype2ansrev[intansindex].Left = modcon.lbldragtype2ansrev[checked(intansindex - 1)].Left;
+                    modcon.lbldragtype2ansrev[intansindex].Top = checked(modcon.lbldragtype2ansrev[checked(intansindex - 1)].Top + modcon.lbldragtype2ansrev[checked(intansindex - 1)].Height + 10);
                 }
 
-                num2 = checked(num2 + 1);
+                intansrevctr = checked(intansrevctr + 1);
             }
 
-            num4 = checked(num4 + 1);
+            intansindex = checked(intansindex + 1);
         }
-        while (num4 <= 9);
+        while (intansindex <= 9);
         modcon.lblexplnrev.Font = new Font("Microsoft Sans Serif", (float)strsize, FontStyle.Regular);
-        if (num > num2)
+        if (intctlrevctr > intansrevctr)
         {
-            modcon.lblexplnrev.Top = checked(modcon.lbldragtype2qusrev[checked(num - 1)].Top + modcon.lbldragtype2qusrev[checked(num - 1)].Height + 10);
+            modcon.lblexplnrev.Top = checked(modcon.lbldragtype2qusrev[checked(intctlrevctr - 1)].Top + modcon.lbldragtype2qusrev[checked(intctlrevctr - 1)].Height + 10);
         }
         else
         {
-            modcon.lblexplnrev.Top = checked(modcon.lbldragtype2ansrev[checked(num2 - 1)].Top + modcon.lbldragtype2ansrev[checked(num2 - 1)].Height + 10);
+            modcon.lblexplnrev.Top = checked(modcon.lbldragtype2ansrev[checked(intansrevctr - 1)].Top + modcon.lbldragtype2ansrev[checked(intansrevctr - 1)].Height + 10);
         }
     }
 
